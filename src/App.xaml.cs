@@ -49,9 +49,9 @@ namespace TreeGridHybrid
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes become apostrophes and CRLF becomes a literal \n so the message
+                // Double quotes become apostrophes and each line break becomes a literal \n so the message
                 // can sit inside the double-quoted JavaScript string passed to Eval.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                errorMsg = errorMsg.Replace('"', '\'').Replace(Environment.NewLine, @"\n");
 
                 System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight 2 Application " + errorMsg + "\");");
             }
