@@ -49,10 +49,10 @@ namespace System.Windows
             foreach (XElement child in element.Elements())
             {
                 string[] name = child.Name.LocalName.Split('.');
+                PropertyInfo property = target.GetType().GetProperty(name.Length > 1 ? name[1] : "Children");
                 foreach (XElement item in name.Length > 1 ? child.Elements() : [child])
                 {
                     object value = Create(item, local, scope);
-                    PropertyInfo property = target.GetType().GetProperty(name.Length > 1 ? name[1] : "Children");
                     if (property.GetValue(target) is IList list)
                     {
                         list.Add(value);
