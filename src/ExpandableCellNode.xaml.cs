@@ -103,32 +103,20 @@ namespace TreeGridHybrid
         {
             // Only rows the virtualizing panel has realized are visited; rows created later get
             // their state from SetVisibility on load.
-            IEnumerator<UIElement> elements = this.ParentCell.ParentRow.ParentGrid.ItemsControl.VirtualizingPanel.Children.GetEnumerator();
-            try
+            foreach (GridViewRow row in this.ParentCell.ParentRow.ParentGrid.ItemsControl.VirtualizingPanel.Children)
             {
-                while (elements.MoveNext())
-                {
-                    GridViewRow row = (GridViewRow)elements.Current;
-                    Person rowPerson = row.DataContext as Person;
+                Person rowPerson = row.DataContext as Person;
 
-                    // Top-level rows have no parent and are never hidden.
-                    if (rowPerson.Parent != null && this.HasCollapsedAncestor(rowPerson))
-                    {
-                        row.Height = 0.0;
-                        row.MinHeight = 0.0;
-                    }
-                    else
-                    {
-                        // A visible row gets a minimum height of 20.
-                        row.MinHeight = 20.0;
-                    }
-                }
-            }
-            finally
-            {
-                if (elements != null)
+                // Top-level rows have no parent and are never hidden.
+                if (rowPerson.Parent != null && this.HasCollapsedAncestor(rowPerson))
                 {
-                    elements.Dispose();
+                    row.Height = 0.0;
+                    row.MinHeight = 0.0;
+                }
+                else
+                {
+                    // A visible row gets a minimum height of 20.
+                    row.MinHeight = 20.0;
                 }
             }
         }
