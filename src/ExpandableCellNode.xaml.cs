@@ -38,8 +38,7 @@ namespace TreeGridHybrid
             // Rows created while an ancestor is already collapsed are hidden as soon as they load.
             this.SetVisibility();
 
-            string plusMinusText = this.Person.IsExpanded ? "-" : "+";
-            this.PlusMinusTextBlock.Text = plusMinusText;
+            this.PlusMinusTextBlock.Text = this.Person.IsExpanded ? "-" : "+";
             this.ExpandElement.Margin = new Thickness(GetIndent(this.Person), 0, 0, 0);
             this.ContentTextBlock.Text = this.Person.FirstName + " " + this.Person.LastName;
         }
@@ -94,8 +93,7 @@ namespace TreeGridHybrid
         private void ExpandableCellNode_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             this.Person.IsExpanded = !this.Person.IsExpanded;
-            string plusMinusText = this.Person.IsExpanded ? "-" : "+";
-            this.PlusMinusTextBlock.Text = plusMinusText;
+            this.PlusMinusTextBlock.Text = this.Person.IsExpanded ? "-" : "+";
             this.UpdateRowsVisibility();
         }
 
